@@ -247,3 +247,35 @@ namespace MERELite1
         }
     }
 }
+
+namespace MERELite1
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// The runtime creates the event provider named here, with the component, when a caller adds
+    /// the first handler.
+    /// </summary>
+    [ComEventInterface(typeof(IMERELiteEvents), typeof(IMERELiteEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface IMERELiteEvents_Event
+    {
+        event IMERELiteEvents_OnChangeEventHandler OnChange;
+    }
+}
+
+namespace MERELite1
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Coclass interface: <c>new MERELite()</c> creates a MERELiteClass.
+    /// </summary>
+    [ComImport()]
+    [Guid("F34663C3-3724-4B5E-B158-BBD55CC28F1F")]
+    [CoClass(typeof(MERELiteClass))]
+    public interface MERELite : IMERELite, IMERELiteEvents_Event
+    {
+    }
+}

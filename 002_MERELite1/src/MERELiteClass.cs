@@ -125,5 +125,7 @@ namespace MERELite1
         [DispId(228)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SetPageByPaperSize([In()] int nPaperSize, [In(), Optional()] int nOrientation);
+        
+        public virtual extern event IMERELiteEvents_OnChangeEventHandler OnChange;
     }
 }
