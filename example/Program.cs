@@ -17,7 +17,7 @@ namespace Example
             ((ISupportInitialize)pdf).BeginInit();
             form.Controls.Add(pdf);
             ((ISupportInitialize)pdf).EndInit();
-            MERELiteStub component = new MERELiteStub();
+            ComponentStub component = new ComponentStub();
             AxHostActivation.Activate(pdf, component);
             int changes = 0;
             pdf.OnChange += (sender, e) => changes++;

@@ -17,7 +17,7 @@ namespace Tests
 
     public class AxMERELiteTests
     {
-        private readonly MERELiteStub component = new MERELiteStub();
+        private readonly ComponentStub component = new ComponentStub();
         private readonly AxMERELite pdf = new AxMERELite();
 
         public AxMERELiteTests()

@@ -16,7 +16,7 @@ namespace Stubs
     using PdfSharp.Drawing;
     using PdfSharp.Pdf;
 
-    public class MERELiteStub : IMERELite, IConnectionPointContainer, IConnectionPoint
+    public class ComponentStub : IMERELite, IConnectionPointContainer, IConnectionPoint
     {
         // Windows paper codes: width and height in points
         private static readonly Dictionary<int, double[]> PaperSizes = new Dictionary<int, double[]>
@@ -32,7 +32,7 @@ namespace Stubs
         private int lastCookie;
         private object[] permissions;
 
-        static MERELiteStub()
+        static ComponentStub()
         {
             PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
         }
