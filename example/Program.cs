@@ -1,7 +1,6 @@
 namespace Example
 {
     using System;
-    using System.ComponentModel;
     using System.Windows.Forms;
     using AxMERELite1;
     using Stubs;
@@ -14,9 +13,9 @@ namespace Example
         {
             Form form = new Form();
             AxMERELite pdf = new AxMERELite();
-            ((ISupportInitialize)pdf).BeginInit();
+            pdf.BeginInit();
             form.Controls.Add(pdf);
-            ((ISupportInitialize)pdf).EndInit();
+            pdf.EndInit();
             ComponentStub component = new ComponentStub();
             AxHostActivation.Activate(pdf, component);
             int changes = 0;

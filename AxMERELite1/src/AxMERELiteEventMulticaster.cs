@@ -23,9 +23,8 @@ namespace AxMERELite1
         // handler for OnChange
         public virtual void OnChange()
         {
-            EventArgs e = new EventArgs();
             // The wrapper, not this sink, is passed as sender.
-            parent.RaiseOnOnChange(parent, e);
+            parent.RaiseOnOnChange(parent, new EventArgs());
         }
     }
 }

@@ -69,11 +69,9 @@ namespace MERELite1
                 }//End of if (m_ConnectionPoint == null)
 
                 IMERELiteEvents_SinkHelper oSinkHelper = new IMERELiteEvents_SinkHelper();
-                System.Int32 cookie;
                 // Each handler gets its own sink and cookie, and the cookie is what Unadvise
                 // needs. If Advise throws, the sink is never added to the list.
-                m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-                oSinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
                 oSinkHelper.m_OnChangeDelegate = Handler;
                 m_aEventSinkHelpers.Add(oSinkHelper);
             }
@@ -140,12 +138,9 @@ namespace MERELite1
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
-
             System.Guid outboundDispInterface = new Guid("0D27AF54-D358-41B2-B44A-C8A2E7CDE41F");
             // This fails if the component exposes no connection point for this interface.
-            m_ConnectionPointContainer.FindConnectionPoint(ref outboundDispInterface, out pConnectionPoint);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref outboundDispInterface, out this.m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }//End of Init() method
 
